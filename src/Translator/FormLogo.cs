@@ -61,13 +61,13 @@ namespace Translator
 
         public void UpdateFormDisplay(Image backgroundImage)
         {
-            IntPtr screenDc = API.GetDC(IntPtr.Zero);
-            IntPtr memDc = API.CreateCompatibleDC(screenDc);
-
             IntPtr hBitmap = IntPtr.Zero;
             IntPtr hOldBitmap = IntPtr.Zero;
             try
             {
+                IntPtr screenDc = API.GetDC(IntPtr.Zero);
+                IntPtr memDc = API.CreateCompatibleDC(screenDc);
+
                 Bitmap bm = new Bitmap(backgroundImage);
                 hBitmap = bm.GetHbitmap(Color.FromArgb(0));
                 hOldBitmap = API.SelectObject(memDc, hBitmap);

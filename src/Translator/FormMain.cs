@@ -1,6 +1,5 @@
 namespace Translator
 {
-    using global::Translator.Translate;
     using global::Translator.Utils;
     using Microsoft.Win32;
     using MouseKeyboardLibrary;
@@ -1303,8 +1302,8 @@ namespace Translator
         }
 
         /// <summary>
-        /// Application.Exit raises FormClosing with ApplicationExitCall, which calls this method
-        /// again, so the settings are saved twice on exit.
+        /// Application.Exit raises FormClosing with ApplicationExitCall, which saves the settings
+        /// again, so they are saved twice on exit.
         /// </summary>
         public void SaveAndClose()
         {
@@ -1327,7 +1326,7 @@ namespace Translator
              (e.CloseReason == System.Windows.Forms.CloseReason.ApplicationExitCall)
             )
             {
-                SaveAndClose();
+                options.SaveSettingsToXml();
             }
             else
             {

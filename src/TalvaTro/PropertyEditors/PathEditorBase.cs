@@ -20,6 +20,8 @@ namespace TalvaTro.PropertyEditors
 
             FILE = 32,
 
+            DIRECTORY_AND_FILE_SELECTED = GLOBAL | FILE,
+
             NONE = 256
         }
 
