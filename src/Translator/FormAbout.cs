@@ -47,6 +47,8 @@ namespace Translator
             TextLicence = NewLink("TextLicence", 100, delegate { FormMain.obj.Licence(); });
             TextUpdate = NewLink("TextUpdate", 125, delegate { FormMain.obj.Update(); });
             TextVideoTutorial = NewLink("TextVideoTutorial", 150, delegate { FormMain.obj.VideoTutorial(); });
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(284, 185);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;

@@ -38,6 +38,8 @@ namespace Translator
             ButtonClose.Size = new Size(75, 23);
             ButtonClose.Text = "Close";
             CancelButton = ButtonClose;
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(384, 135);
             Controls.Add(TextDonate);
             Controls.Add(ButtonDonate);

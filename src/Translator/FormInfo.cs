@@ -30,6 +30,8 @@ namespace Translator
             ButtonOK.Size = new Size(75, 23);
             ButtonOK.Text = "OK";
             AcceptButton = ButtonOK;
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(384, 135);
             Controls.Add(TextInfo);
             Controls.Add(ButtonOK);

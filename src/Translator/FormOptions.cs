@@ -71,6 +71,8 @@ namespace Translator
             ItemDonate.Name = "ItemDonate";
             ItemDonate.Text = "Donate";
             ItemDonate.Click += new EventHandler(ItemDonate_Click);
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(450, 520);
             Controls.Add(propertyGrid1);
             Controls.Add(menuStrip1);

@@ -30,6 +30,8 @@ namespace Translator
             TextDirection.Cursor = Cursors.Hand;
             TextDirection.Click += new EventHandler(FormShower_Click);
             BackColor = Color.Black;
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(80, 20);
             Controls.Add(TextDirection);
             FormBorderStyle = FormBorderStyle.None;
