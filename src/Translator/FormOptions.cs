@@ -95,11 +95,10 @@ namespace Translator
         {
             try
             {
-                RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"http\shell\open\command", false);
-                string command = key == null ? null : key.GetValue("") as string;
-                if (key != null)
+                string command;
+                using (RegistryKey key = Registry.ClassesRoot.OpenSubKey(@"http\shell\open\command", false))
                 {
-                    key.Close();
+                    command = key == null ? null : key.GetValue("") as string;
                 }
                 if (string.IsNullOrEmpty(command))
                 {
