@@ -12,7 +12,8 @@ public class StartTests
     [Fact]
     public void StartShowsTheSplashAndTheShowerAndExitSavesTheSettings()
     {
-        if (Child.RanInChild(this)) return;
+        // With a tray, the visible tray icon must not keep the process from ending.
+        if (Child.RanInChild(this, withTray: true)) return;
         Gui.WriteCounter("5");
         bool splash = false, hidden = false;
         Point shower = Point.Empty, expected = Point.Empty;

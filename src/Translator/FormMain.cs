@@ -1303,11 +1303,13 @@ namespace Translator
 
         /// <summary>
         /// Application.Exit raises FormClosing with ApplicationExitCall, which saves the settings
-        /// again, so they are saved twice on exit.
+        /// again, so they are saved twice on exit. The tray icon is hidden first: under Mono a
+        /// still visible icon keeps the process running after Application.Run returns.
         /// </summary>
         public void SaveAndClose()
         {
             options.SaveSettingsToXml();
+            notifyIcon1.Visible = false;
             Application.Exit();
         }
 
