@@ -48,7 +48,6 @@ public class ActionTests
         DynamicSettings settings = main.options.Dynamics;
         settings.Show_Action_Adress = "http://show/[TEXT]";
         settings.Search_Action_Adress = "http://search/[TEXT]";
-        settings.Encyclopedia_Action_Adress = "http://wiki/[TEXT]";
         settings.Video_Action_Adress = "http://video/[TEXT]";
         settings.Audio_Action_Adress = "http://audio/[TEXT]";
         Type(main, "a b");
@@ -58,7 +57,7 @@ public class ActionTests
         }
         Gui.Raise(Gui.Get<RichTextBox>(main, "TextInput"), "OnKeyDown", new KeyEventArgs(Keys.Return));
 
-        Assert.Equal(new[] { "http://show/a+b", "http://search/a+b", "http://wiki/a+b", "http://video/a+b", "http://show/a+b", "http://tr.example/#pl|en|a+b", "http://audio/a+b", "http://audio/a+b" }, Gui.BrowserCalls(8));
+        Assert.Equal(new[] { "http://show/a+b", "http://search/a+b", "http://en.wikipedia.org/wiki/a+b", "http://video/a+b", "http://show/a+b", "http://tr.example/#pl|en|a+b", "http://audio/a+b", "http://audio/a+b" }, Gui.BrowserCalls(8));
         Assert.True(main.Visible);
     }
 

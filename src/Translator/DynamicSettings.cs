@@ -58,7 +58,7 @@ namespace Translator
                 Show_Action_Adress = @"http://www.google.com/images?hl=en&q=[TEXT]&psj=1&um=1&ie=UTF-8&source=og&sa=N&tab=wi&biw=1280&bih=583";
                 Translate_Action_Adress = @"http://translate.google.com/#[FIRST LANG]|[SECOND LANG]|[TEXT]";
                 Search_Action_Adress = @"http://www.google.com/#sclient=psy&hl=en&q=[TEXT]&aq=f&aqi=&aql=&oq=&pbx=1&fp=8ce0e008a607e93d";
-                Encyclopedia_Action_Adress = @"http://pl.wikipedia.org/wiki/[TEXT]";
+                Encyclopedia_Action_Adress = @"http://en.wikipedia.org/wiki/[TEXT]";
                 Direction = Translate.Translator.TranslateDirection.NORMAL;
             }
 
