@@ -14,7 +14,8 @@ public class OptionsTests
     const string RunKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run";
 
     /// <summary>
-    /// The grid's drop-down service: picks the item with that text in the list it is shown.
+    /// The grid's drop-down service: picks the item with that text in the list it is shown (a
+    /// ListBox it only shows, as when the drop-down is dismissed).
     /// </summary>
     class DropDown : IWindowsFormsEditorService, IServiceProvider
     {
@@ -31,7 +32,7 @@ public class OptionsTests
             Form dropDown = new Form();
             dropDown.Controls.Add(control);
             dropDown.Show();
-            ListView list = ((TalvaTro.Forms.Editors.PropertyEditors.StringList)control).listView1;
+            ListView list = control is ListBox ? new ListView() : ((TalvaTro.Forms.Editors.PropertyEditors.StringList)control).listView1;
             foreach (ListViewItem item in list.Items)
             {
                 Listed.Add(item.Text);
@@ -219,5 +220,6 @@ public class OptionsTests
         Assert.Equal("Opcje", menu);
         Gui.Tray(main, "hideToolStripMenuItem");
         Assert.Equal("Zakończ", Gui.Get<ToolStripMenuItem>(main, "exitToolStripMenuItem").Text);
+        Assert.Equal("polski", new SpeedUpSurfing.Forms.Editors.DropDownStringArrayPropertyEditor().EditValue(null, new DropDown(), "polski"));
     }
 }

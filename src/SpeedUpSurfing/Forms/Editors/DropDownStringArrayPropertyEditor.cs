@@ -52,9 +52,9 @@ namespace SpeedUpSurfing.Forms.Editors
 
                 edSvc.DropDownControl(bx);
 
-                // Returns the list text even when nothing was picked, so dismissing the drop-down
-                // gives an empty string instead of the old value.
-                return bx.Text;
+                // Nothing picked, for example when the drop-down was dismissed, keeps the old
+                // value.
+                return bx.SelectedIndex >= 0 ? bx.Text : value;
             }
             else
             {
