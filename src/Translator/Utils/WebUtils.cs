@@ -39,17 +39,14 @@ namespace Translator.Utils
                     httpWebRequestObject.Method = "GET";
 
                     //Get response to request
-                    WebResponse webResponse = httpWebRequestObject.GetResponse();
+                    using (WebResponse webResponse = httpWebRequestObject.GetResponse())
 
                     //Open stream readed
-                    System.IO.StreamReader streamReaded = new System.IO.StreamReader(webResponse.GetResponseStream(), enc);
-
-                    //Read responsed text
-                    resultPage = streamReaded.ReadToEnd();
-
-                    streamReaded.Close();
-
-                    webResponse.Close();
+                    using (System.IO.StreamReader streamReaded = new System.IO.StreamReader(webResponse.GetResponseStream(), enc))
+                    {
+                        //Read responsed text
+                        resultPage = streamReaded.ReadToEnd();
+                    }
                 }
                 catch (Exception)
                 {
@@ -128,7 +125,11 @@ namespace Translator.Utils
                 {
                     using (Stream st = HttpWResp.GetResponseStream()) // & WebException
                     {
-                        image = Image.FromStream(st);
+                        // The image reads its stream for as long as it lives, so it gets a copy
+                        // that is not closed with the response.
+                        MemoryStream copy = new MemoryStream();
+                        st.CopyTo(copy);
+                        image = Image.FromStream(copy);
                     }
                 }
             }
