@@ -14,18 +14,19 @@ namespace Translator
         {
             // Uses the current user's Run key, so autostart applies only to this Windows user and
             // needs no administrator rights.
-            RegistryKey startupKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-
-            if (RunOnStartup) //autostart on
+            using (RegistryKey startupKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
             {
-                // Stores the running executable's full path under applicationName, overwriting any
-                // earlier entry with the same name.
-                startupKey.SetValue(applicationName, Application.ExecutablePath.ToString());
-            }
-            else //autostart off
-            {
-                // Passing false means turning autostart off when no entry exists does not throw.
-                startupKey.DeleteValue(applicationName, false);
+                if (RunOnStartup) //autostart on
+                {
+                    // Stores the running executable's full path under applicationName, overwriting any
+                    // earlier entry with the same name.
+                    startupKey.SetValue(applicationName, Application.ExecutablePath.ToString());
+                }
+                else //autostart off
+                {
+                    // Passing false means turning autostart off when no entry exists does not throw.
+                    startupKey.DeleteValue(applicationName, false);
+                }
             }
         }
     }

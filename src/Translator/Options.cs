@@ -114,11 +114,11 @@ namespace Translator
             if (FormMain.obj != null)
             {
                 Screen currentScreen = Screen.FromPoint(new System.Drawing.Point(FormMain.obj.formShower.Left, FormMain.obj.formShower.Top));
-                // Places the window 30 pixels inside the right edge of the screen that holds its
-                // current top-left corner, for example 0 + 1920 - 30 - 300 = 1590 on a 1920-wide
-                // primary screen with a 300-wide window.
+                // Places the window 30 pixels inside the right and top edges of the screen that
+                // holds its current top-left corner, for example at 0 + 1920 - 30 - 300 = 1590,
+                // 0 + 30 on a 1920-wide primary screen with a 300-wide window.
                 Dynamics.ShowerX = currentScreen.Bounds.X + currentScreen.Bounds.Width - 30 - FormMain.obj.formShower.Width;
-                Dynamics.ShowerY = 30;
+                Dynamics.ShowerY = currentScreen.Bounds.Y + 30;
                 FormMain.obj.formShower.UpdatePosition();
             }
         }
@@ -130,9 +130,7 @@ namespace Translator
         public void SaveSettingsToXml(string fileName)
         {
             XmlSerializer s = new XmlSerializer(typeof(Options));
-            TextWriter w = new StreamWriter(fileName);
-            s.Serialize(w, this);
-            w.Close();
+            using (TextWriter w = new StreamWriter(fileName)) s.Serialize(w, this);
         }
 
         public void SaveSettingsToXml()
@@ -150,9 +148,7 @@ namespace Translator
         public void SaveLocaleToXml(string fileName)
         {
             XmlSerializer s = new XmlSerializer(typeof(Locale));
-            TextWriter w = new StreamWriter(fileName);
-            s.Serialize(w, locale);
-            w.Close();
+            using (TextWriter w = new StreamWriter(fileName)) s.Serialize(w, locale);
         }
 
         public void LoadSettingsFromXml(string fileName)
@@ -160,8 +156,8 @@ namespace Translator
             try
             {
                 XmlSerializer s = new XmlSerializer(typeof(Options));
-                TextReader r = new StreamReader(fileName);
-                Options tmp = (Options)s.Deserialize(r);
+                Options tmp;
+                using (TextReader r = new StreamReader(fileName)) tmp = (Options)s.Deserialize(r);
                 bool isAdvance = false;
                 // The grid's current object is recorded before Dynamics and DynamicsAdvanced are
                 // replaced, because after replacement the reference no longer matches the new
@@ -175,8 +171,6 @@ namespace Translator
                 // instances becomes stale; the grid is reset below for that reason.
                 Dynamics = tmp.Dynamics;
                 DynamicsAdvanced = tmp.DynamicsAdvanced;
-
-                r.Close();
 
                 if (FormMain.obj.formOptions != null)
                 {
@@ -245,9 +239,7 @@ namespace Translator
                 try
                 {
                     XmlSerializer s = new XmlSerializer(typeof(Locale));
-                    TextReader r = new StreamReader(fileName);
-                    locale = (Locale)s.Deserialize(r);
-                    r.Close();
+                    using (TextReader r = new StreamReader(fileName)) locale = (Locale)s.Deserialize(r);
                 }
                 catch (Exception ex)
                 {
