@@ -1220,7 +1220,7 @@ namespace Translator
 
         public void SearchVideo()
         {
-            SearchTextInBrowser(GetClipboardText());
+            SearchVideoInBrowser(GetClipboardText());
         }
 
         
@@ -1233,6 +1233,8 @@ namespace Translator
             {
                 // lastClickedButton is set in the constructor, so it is not null here.
                 lastClickedButton.PerformClick();
+                // Enter only repeats the action; it puts no line break in the text.
+                e.SuppressKeyPress = true;
             }
         }
 

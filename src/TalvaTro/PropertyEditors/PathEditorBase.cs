@@ -78,9 +78,8 @@ namespace TalvaTro.PropertyEditors
 
                         if ((pathType & PathType.WITHOUT_EXTENSION) != 0)
                         {
-                            // Replace drops every occurrence of the extension text, e.g.
-                            // "a.txt.txt" becomes "a".
-                            path = path.Replace(fileInfo.Extension, "");
+                            // Only the last extension goes, e.g. "a.txt.txt" becomes "a.txt".
+                            path = Path.GetFileNameWithoutExtension(path);
 
                         }
                         return path;
