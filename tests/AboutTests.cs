@@ -10,7 +10,7 @@ public class AboutTests
     {
         if (Child.RanInChild(this)) return;
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         string[] texts = null;
         bool named = false;
         Gui.OnDialog<FormAbout>(about =>

@@ -16,7 +16,7 @@ public class ActionTests
         main.options.Dynamics.SecondLanguageCaption = "[DEFAULT]";
         main.options.Dynamics.Direction = Translate.Translator.TranslateDirection.NORMAL;
         main.options.Dynamics.Translate_Action_Adress = "http://tr.example/#[FIRST LANG]|[SECOND LANG]|[TEXT]";
-        main.Show1();
+        main.ShowMainWindow();
         return main;
     }
 
@@ -148,7 +148,7 @@ public class ActionTests
         Assert.False(main.Visible);
         Assert.False(main.IsDisposed);
 
-        main.Show1();
+        main.ShowMainWindow();
         main.WindowState = FormWindowState.Minimized;
         Application.DoEvents();
         Assert.False(main.Visible);

@@ -61,7 +61,7 @@ public class OptionsTests
     {
         if (Child.RanInChild(this)) return;
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         object shown = null;
         Gui.OnDialog<FormOptions>(dialog =>
         {
@@ -85,7 +85,7 @@ public class OptionsTests
     {
         if (Child.RanInChild(this)) return;
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         object shown = null;
         Gui.OnDialog<FormOptions>(dialog =>
         {
@@ -112,7 +112,7 @@ public class OptionsTests
         if (Child.RanInChild(this)) return;
         Registry.CurrentUser.CreateSubKey(RunKey).Close();
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         string on = null, off = "not read";
         Gui.OnDialog<FormOptions>(dialog =>
         {
@@ -137,7 +137,7 @@ public class OptionsTests
         http.SetValue("", "\"/opt/web browser/run\" -osint -url \"%1\"");
         http.Close();
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         DynamicSettings loaded = null;
         string loadedLanguage = null;
         Gui.OnDialog<FormOptions>(dialog =>
@@ -169,7 +169,7 @@ public class OptionsTests
     {
         if (Child.RanInChild(this)) return;
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         object picked = null;
         Gui.OnDialog<FormOptions>(dialog =>
         {
@@ -190,7 +190,7 @@ public class OptionsTests
         string added = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "klingon.suslocale");
         new Options().SaveLocaleToXml(added);
         FormMain main = Gui.StartMain();
-        main.Show1();
+        main.ShowMainWindow();
         DropDown polski = new DropDown { Pick = "polski" }, afterAdding = new DropDown();
         string menu = null;
         Gui.OnDialog<FormOptions>(dialog =>

@@ -28,7 +28,7 @@ public class StartTests
             hidden = !main.Visible;
             shower = main.formShower.Location;
             expected = new Point(Screen.PrimaryScreen.Bounds.Right - 30 - main.formShower.Width, 30);
-            main.Show1();
+            main.ShowMainWindow();
             Gui.Click(main, "ButtonDirection");
             // No DoEvents after it: that would take the quit message from Run.
             Gui.Get<Button>(main, "ButtonExit").PerformClick();

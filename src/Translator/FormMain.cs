@@ -761,7 +761,7 @@ namespace Translator
             // The global keyboard hook starts in the constructor, so hotkeys work while the form
             // is still hidden.
             keyboardHook = new KeyboardHook();
-            keyboardHook.KeyDown += new KeyEventHandler(this.KeydOWN);
+            keyboardHook.KeyDown += new KeyEventHandler(this.keyboardHook_KeyDown);
             keyboardHook.Start();
             this.Text = "Speed Up Surfing";
             // Translate is the default for Enter in the input box until another action button is
@@ -794,7 +794,7 @@ namespace Translator
             UpdateLastButtonCaption();
             if (options.Dynamics.HideAfterAnyAction)
             {
-                Hide1();
+                HideMainWindow();
             }
         }
 
@@ -933,7 +933,7 @@ namespace Translator
             return false;
         }
 
-        private void KeydOWN(object obj, KeyEventArgs e)
+        private void keyboardHook_KeyDown(object sender, KeyEventArgs e)
         {
             // Control.ModifierKeys reads the live modifier state rather than taking it from the
             // hook event.
@@ -954,7 +954,7 @@ namespace Translator
         {
             if (options.Dynamics.HideAfterAnyAction)
             {
-                Hide1();
+                HideMainWindow();
             }
 
             URL = WebUtils.WebArgs2Url(URL);
@@ -1239,10 +1239,10 @@ namespace Translator
         }
 
         /// <summary>
-        /// The shower and the main form are never shown together: Show1 hides the shower, and Hide1
-        /// shows it again.
+        /// The shower and the main form are never shown together: ShowMainWindow hides the shower,
+        /// and HideMainWindow shows it again.
         /// </summary>
-        public void Show1()
+        public void ShowMainWindow()
         {
             formShower.Hide();      
             Show();
@@ -1257,7 +1257,7 @@ namespace Translator
             Opacity = 100;
         }
 
-        public void Hide1()
+        public void HideMainWindow()
         {
             this.Hide();
             formShower.Show();
@@ -1274,7 +1274,7 @@ namespace Translator
             startRectangle.Width = this.Width;
             startRectangle.Height = this.Height;
 
-            Hide1();
+            HideMainWindow();
         }
 
         private void button1_Click_1(object sender, EventArgs e)
@@ -1286,12 +1286,12 @@ namespace Translator
         {
             if (!this.Visible)
             {
-                Show1();
+                ShowMainWindow();
                 WindowState = FormWindowState.Normal;
             }
             else
             {
-                Hide1();
+                HideMainWindow();
             }
         }
 
@@ -1334,7 +1334,7 @@ namespace Translator
             }
             else
             {
-                Hide1();
+                HideMainWindow();
                 e.Cancel = true;
             }
         }
@@ -1343,7 +1343,7 @@ namespace Translator
         {
             if (WindowState == FormWindowState.Minimized)
             {
-                Hide1();
+                HideMainWindow();
             }
         }
 
@@ -1404,7 +1404,7 @@ namespace Translator
 
         private void FormMain_MouseDown(object sender, MouseEventArgs e)
         {
-            Hide1();
+            HideMainWindow();
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1414,12 +1414,12 @@ namespace Translator
 
         private void showToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Show1();
+            ShowMainWindow();
         }
 
         private void hideToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Hide1();
+            HideMainWindow();
         }
 
         private void button8_Click(object sender, EventArgs e)
@@ -1697,7 +1697,7 @@ namespace Translator
         {
             Process.Start(url);
 
-            Hide1();
+            HideMainWindow();
             if (formOptions != null)
             {
                 formOptions.Close();
@@ -1746,14 +1746,14 @@ namespace Translator
             try
             {
                 OpenFileDialog openFileDialog = new OpenFileDialog(); 
-                string myDocuments = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+                string desktop = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                 // GetFolderPath returns an empty string rather than null when a folder is
                 // unavailable.
-                if (myDocuments == null)
+                if (desktop == null)
                 {
-                    myDocuments = "C:\\";
+                    desktop = "C:\\";
                 }
-                openFileDialog.InitialDirectory = myDocuments;
+                openFileDialog.InitialDirectory = desktop;
                 openFileDialog.CheckFileExists = true;      
                 openFileDialog.Filter = "Language files|*.suslocale";
                 openFileDialog.Multiselect = true;
@@ -1772,7 +1772,7 @@ namespace Translator
 
         private void ButtonHide_Click(object sender, EventArgs e)
         {
-            Hide1();
+            HideMainWindow();
         }
 
         private void ButtonAbout_Click(object sender, EventArgs e)

@@ -54,7 +54,7 @@ namespace Translator
 
         private void FormShower_Click(object sender, EventArgs e)
         {
-            FormMain.obj.Show1();
+            FormMain.obj.ShowMainWindow();
         }
     }
 }
