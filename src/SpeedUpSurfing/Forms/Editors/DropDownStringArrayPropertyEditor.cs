@@ -40,7 +40,7 @@ namespace SpeedUpSurfing.Forms.Editors
                 ListBox bx = new ListBox();
                 // Mouse down closes the drop-down at once, so the item under the click is what
                 // gets returned.
-                bx.MouseDown += new MouseEventHandler(bx_SelectedIndexChanged);
+                bx.MouseDown += new MouseEventHandler(bx_MouseDown);
 
                 ArrayList values = GetStandardValues();
                 bx.Items.Clear();
@@ -64,11 +64,11 @@ namespace SpeedUpSurfing.Forms.Editors
         }
 
         /// <summary>
-        /// bx_SelectedIndexChanged
+        /// bx_MouseDown
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs</param>
-        void bx_SelectedIndexChanged(object sender, EventArgs e)
+        void bx_MouseDown(object sender, EventArgs e)
         {
             //Close dropdown
             edSvc.CloseDropDown();

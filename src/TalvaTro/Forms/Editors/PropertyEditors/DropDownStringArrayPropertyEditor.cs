@@ -39,7 +39,7 @@ namespace  TalvaTro.Forms.Editors.PropertyEditors
                 StringList bx = new StringList();
                 // A mouse press anywhere in the list closes the drop-down, so one click both
                 // selects and commits.
-                bx.listView1.MouseDown += new MouseEventHandler(bx_SelectedIndexChanged);
+                bx.listView1.MouseDown += new MouseEventHandler(bx_MouseDown);
 
                 ArrayList values = GetStandardValues();
                 bx.listView1.Items.Clear();
@@ -76,11 +76,11 @@ namespace  TalvaTro.Forms.Editors.PropertyEditors
         }
 
         /// <summary>
-        /// bx_SelectedIndexChanged
+        /// bx_MouseDown
         /// </summary>
         /// <param name="sender">Object sender</param>
         /// <param name="e">EventArgs</param>
-        void bx_SelectedIndexChanged(object sender, EventArgs e)
+        void bx_MouseDown(object sender, EventArgs e)
         {
             //Close dropdown
             edSvc.CloseDropDown();
