@@ -71,7 +71,7 @@ namespace Translator
                 Bitmap bm = new Bitmap(backgroundImage);
                 hBitmap = bm.GetHbitmap(Color.FromArgb(0));
                 hOldBitmap = API.SelectObject(memDc, hBitmap);
-                Size newWidth = bm.Size;
+                Size newSize = bm.Size;
                 Point sourceLocation = new Point(0, 0);
                 Point newLocation = new Point(Left, Top);
                 API.BLENDFUNCTION blendingFunction;
@@ -83,7 +83,7 @@ namespace Translator
                 // AlphaFormat 1 uses the bitmap's own alpha channel together with the constant
                 // alpha.
                 blendingFunction.AlphaFormat = 1;
-                API.UpdateLayeredWindow(Handle, screenDc, ref newLocation, ref newWidth, memDc, ref sourceLocation, 0, ref blendingFunction, 2);
+                API.UpdateLayeredWindow(Handle, screenDc, ref newLocation, ref newSize, memDc, ref sourceLocation, 0, ref blendingFunction, 2);
                 bm.Dispose();
                 API.ReleaseDC(IntPtr.Zero, screenDc);
                 // The bitmap is deselected before it is deleted, since GDI cannot delete an object
@@ -122,19 +122,19 @@ namespace Translator
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            var y = DateTime.Now.Ticks - startMs;
+            var elapsed = DateTime.Now.Ticks - startMs;
             // 1.5e7 ticks of 100 ns is 1.5 seconds, when the form closes.
-            var x = 1.5e+7f;
+            var duration = 1.5e+7f;
 
-            var f = y / x;
+            var progress = elapsed / duration;
 
-            if (f >= 1)
+            if (progress >= 1)
             {
                 Close();
                 Opacity = 100;
                 return;
             }
-            op = 100f * f;
+            op = 100f * progress;
             // The 2.5 factor reaches full opacity at 40% of the period, so 0.6 s fade in, then the
             // logo holds until close.
             op *= 2.5f;
