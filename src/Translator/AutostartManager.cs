@@ -20,7 +20,7 @@ namespace Translator
                 {
                     // Stores the running executable's full path under applicationName, overwriting any
                     // earlier entry with the same name.
-                    startupKey.SetValue(applicationName, Application.ExecutablePath.ToString());
+                    startupKey.SetValue(applicationName, Application.ExecutablePath);
                 }
                 else //autostart off
                 {

@@ -210,8 +210,8 @@ namespace Translator
             {
                 return false;
             }
-            string emptyFileIfExists = File.ReadAllText(GetFullCurrentSettingsFileName());
-            if (emptyFileIfExists == "")
+            string content = File.ReadAllText(GetFullCurrentSettingsFileName());
+            if (content == "")
             {
                 return false;
             }
