@@ -157,9 +157,7 @@ namespace Translator.Utils
                 .Replace("\r\n", "%0D%0A").Replace("\n","%0A").Replace("!", "%21").Replace(",", "%2C")
                 .Replace(";", "%3B").Replace("\"", "%22").Replace("'", "%27").Replace("@", "%40")
                 .Replace("(", "%28").Replace(")", "%29").Replace("[", "%5B").Replace("]", "%5D")
-                .Replace(" ", "+").Replace(";", "%3B").Replace(";", "%3B").Replace(";", "%3B")
-                .Replace(";", "%3B").Replace(";", "%3B").Replace(";", "%3B").Replace(";", "%3B")
-                .Replace(";", "%3B").Replace(";", "%3B").Replace("!", "%21");
+                .Replace(" ", "+");
         }
     }
 }
