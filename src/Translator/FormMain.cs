@@ -798,7 +798,6 @@ namespace Translator
             }
         }
 
-        // Methods
         public void UpdateDirectionCaption()
         {
             // "[DEFAULT]" in a caption is replaced by the language code. For example, a caption of
